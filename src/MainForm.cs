@@ -382,6 +382,11 @@ namespace ElevatedRISInstaller
                 return;
             }
 
+            if (risNeedsUpgrade && LaunchRISClientIfUpToDate())
+            {
+                return;
+            }
+
             optionsToInstall = 0;
             hotFixOnlyNeeded = false;
 
@@ -423,6 +428,7 @@ namespace ElevatedRISInstaller
             // component-only runs leave it closed.
             if ((_CurrentlyInstalledOptions & RISWebInstallerEngine.RISInstallationOptions.InstallRIS) == RISWebInstallerEngine.RISInstallationOptions.InstallRIS || (_CurrentlyInstalledOptions & RISWebInstallerEngine.RISInstallationOptions.InstallRISLogedUserMode) == RISWebInstallerEngine.RISInstallationOptions.InstallRISLogedUserMode)
             {
+                CreateStartMenuShortCuts();
                 processManager.LaunchRISApplication();
             }
         }
@@ -434,7 +440,8 @@ namespace ElevatedRISInstaller
         private bool LaunchRISClientIfUpToDate()
         {
             // Loading from bytes reads the version without locking the file.
-            byte[] assemblyBytes = File.ReadAllBytes(Program.RISClientInstallLocationBase + @"\Lanvirio\RIS\" + (currentInstallationIsLimited ? "Assemblies\\" : "") + @"Lanvirio RIS.exe");
+            Program.RISClientInstallActualLocation = Program.RISClientInstallLocationBase + @"\Lanvirio\RIS" + (currentInstallationIsLimited ? @"\Assemblies" : string.Empty);
+            byte[] assemblyBytes = File.ReadAllBytes(Program.RISClientInstallActualLocation + @"\Lanvirio RIS.exe");
             Thread.Sleep(100);
                var currentRISClientVersion = System.Reflection.Assembly.Load(assemblyBytes).GetName().Version.ToString();
 
@@ -748,7 +755,8 @@ namespace ElevatedRISInstaller
 
             // Limited installs go into the Assemblies subfolder, the same folder the version check
             // reads from.
-            risWebInstallerEngine.ConfigureInstallationFlowAndStartAsync(installationToPerform, Program.RISClientInstallLocationBase + @"\Lanvirio\RIS" + (currentInstallationIsLimited ? @"\Assemblies" : string.Empty), DownloadCacheAlongWithTheInstallation, Program.DebugMode, new Action(InstallationFinishedCallBack));
+            Program.RISClientInstallActualLocation = Program.RISClientInstallLocationBase + @"\Lanvirio\RIS" + (currentInstallationIsLimited ? @"\Assemblies" : string.Empty);
+            risWebInstallerEngine.ConfigureInstallationFlowAndStartAsync(installationToPerform, Program.RISClientInstallActualLocation, DownloadCacheAlongWithTheInstallation, Program.DebugMode, new Action(InstallationFinishedCallBack));
             // Records whether the last started flow also downloaded the cache.
             downloadedCacheFromWebserver = DownloadCacheAlongWithTheInstallation;
     
