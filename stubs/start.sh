@@ -6,7 +6,7 @@
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
 home=${RIS_HOME:-/tmp/ris-home}
-mkdir -p "$home/Program Files" "$home/AllUsers" "$home/registry"
+mkdir -p "$home/Program Files" "$home/AllUsers" "$home/.config" "$home/registry"
 python3 -m http.server 8080 --bind 127.0.0.1 --directory "$top/stubs/bin" >/dev/null 2>&1 &
 server=$!
 trap 'kill $server' EXIT
