@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using Microsoft.Win32;
 using ElevatedRISInstaller;
@@ -104,10 +103,7 @@ namespace RISCleanup
             }
             foreach (string productCode in productCodes)
             {
-                using (Process msiexec = Process.Start(new ProcessStartInfo("msiexec", "/x " + productCode + " /qn") { UseShellExecute = false, CreateNoWindow = true }))
-                {
-                    msiexec.WaitForExit();
-                }
+                BasicTools.RunAndWait("msiexec", "/x " + productCode + " /qn");
             }
         }
 

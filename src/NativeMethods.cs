@@ -1,6 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.Runtime.InteropServices;
+using ElevatedRISInstaller.Tools;
 
 namespace ElevatedRISInstaller
 {
@@ -22,21 +22,12 @@ namespace ElevatedRISInstaller
 
         public static bool Register(string ocx)
         {
-            return RunRegsvr32("/s \"" + ocx + "\"");
+            return BasicTools.RunAndWait("regsvr32", "/s \"" + ocx + "\"") == 0;
         }
 
         public static bool UnRegister(string ocx)
         {
-            return RunRegsvr32("/u /s \"" + ocx + "\"");
-        }
-
-        private static bool RunRegsvr32(string arguments)
-        {
-            using (Process regsvr32 = Process.Start(new ProcessStartInfo("regsvr32", arguments) { UseShellExecute = false, CreateNoWindow = true }))
-            {
-                regsvr32.WaitForExit();
-                return regsvr32.ExitCode == 0;
-            }
+            return BasicTools.RunAndWait("regsvr32", "/u /s \"" + ocx + "\"") == 0;
         }
     }
 }

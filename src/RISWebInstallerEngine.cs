@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Xml.Linq;
 using ElevatedRISInstaller;
+using ElevatedRISInstaller.Tools;
 
 namespace RISWebInstaller
 {
@@ -141,7 +141,7 @@ namespace RISWebInstaller
                     }
                     else
                     {
-                        int exitCode = kind == InstallKind.Setup ? Run(localFile, "/q /norestart") : Run("msiexec", "/i \"" + localFile + "\" /qn /norestart");
+                        int exitCode = kind == InstallKind.Setup ? BasicTools.RunAndWait(localFile, "/q /norestart") : BasicTools.RunAndWait("msiexec", "/i \"" + localFile + "\" /qn /norestart");
                         // 3010: success, a restart is needed
                         if (exitCode != 0 && exitCode != 3010)
                         {
@@ -164,15 +164,6 @@ namespace RISWebInstaller
             using (FileStream stream = File.OpenRead(file))
             {
                 return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
-            }
-        }
-
-        private static int Run(string fileName, string arguments)
-        {
-            using (Process process = Process.Start(new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, CreateNoWindow = true }))
-            {
-                process.WaitForExit();
-                return process.ExitCode;
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 
 
 namespace ElevatedRISInstaller.Tools
@@ -13,6 +14,18 @@ namespace ElevatedRISInstaller.Tools
             int endCodeIndex = choppedProductCode.IndexOf('}', startCodeIndex) ;
 
             return choppedProductCode.Substring(startCodeIndex, (choppedProductCode.Length - startCodeIndex));
+        }
+
+        /// <summary>
+        /// Runs a program without a window, waits for it and returns its exit code.
+        /// </summary>
+        public static int RunAndWait(string fileName, string arguments)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, CreateNoWindow = true }))
+            {
+                process.WaitForExit();
+                return process.ExitCode;
+            }
         }
 
         static String risPathInsideTemp = @"\RISBackup\";
