@@ -158,11 +158,12 @@ namespace ElevatedRISInstaller
             if (Program.IsNetworkDeployed)
             {
                 // The last segment of the update location is the deployment file name; removing it
-                // from the activation address leaves the folder the installer was launched from.
+                // from the activation address, or without one from the update location, leaves the
+                // folder the installer was launched from.
                 string[] segments = Program.UpdateLocation.Segments;
                 string doc = segments[segments.Length - 1];
 
-                var tmp = Program.ActivationUri.AbsoluteUri.Replace(doc, "");
+                var tmp = (Program.ActivationUri ?? Program.UpdateLocation).AbsoluteUri.Replace(doc, "");
                 if (Program.ActivationUri != null && Program.ActivationUri.ToString() != "" && Program.ActivationUri.Query != "")
                 {
                     Arguments = System.Web.HttpUtility.ParseQueryString(Program.ActivationUri.Query);

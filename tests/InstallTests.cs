@@ -15,6 +15,10 @@ namespace ElevatedRISInstaller.Tests
                 Assert.Equal("5.1 SP2", form.lbl_CommercialVersion.Text);
                 Assert.Equal("Build\r\n27", form.lbl_BuildVersion.Text);
             }
+            using (Machine machine = new Machine())
+            {
+                Assert.Equal("5.1 SP2", machine.Start(null, activated: false).lbl_CommercialVersion.Text);
+            }
         }
 
         [Fact]

@@ -52,12 +52,12 @@ namespace ElevatedRISInstaller.Tests
         public string Url { get { return new Uri(Path.Combine(Web, "RISClientInstaller.application")).AbsoluteUri; } }
         public string Log { get { return Control("txtLog").Text; } }
 
-        public MainForm Start(string mode)
+        public MainForm Start(string mode, bool activated = true)
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Program.IsNetworkDeployed = true;
             Program.UpdateLocation = new Uri(Url);
-            Program.ActivationUri = new Uri(Url + (mode == null ? "" : "?mode=" + mode));
+            Program.ActivationUri = activated ? new Uri(Url + (mode == null ? "" : "?mode=" + mode)) : null;
             Form = new MainForm();
             Call("OnActivated", EventArgs.Empty);
             Form.Show();
