@@ -8,12 +8,12 @@ namespace ElevatedRISInstaller.Tools
     {
         public static string chopProductCode(string choppedProductCode)
         {
-            // Returns the text from the first '{' to the end of the string, not just up to '}';
-            // with no '{', IndexOf gives -1 and both the search for '}' and Substring throw.
+            // Returns the text from the first '{' up to and including the next '}'; with no '{',
+            // or no '}' after it, IndexOf gives -1 and the search for '}' or Substring throws.
             int startCodeIndex = choppedProductCode.IndexOf('{', 0);
             int endCodeIndex = choppedProductCode.IndexOf('}', startCodeIndex) ;
 
-            return choppedProductCode.Substring(startCodeIndex, (choppedProductCode.Length - startCodeIndex));
+            return choppedProductCode.Substring(startCodeIndex, (endCodeIndex - startCodeIndex + 1));
         }
 
         /// <summary>
