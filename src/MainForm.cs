@@ -477,8 +477,8 @@ namespace ElevatedRISInstaller
             string destination = "";
             try
             {
-                string divert = RISWebLocation + "RISClientInstaller.application";
-                string text1 = "[InternetShortcut]\r\nURL=";
+                string deploymentUrl = RISWebLocation + "RISClientInstaller.application";
+                string shortcutHeader = "[InternetShortcut]\r\nURL=";
                 if (Program.RISClientInstallLocationBase.Contains("Program Files"))
                 {
                     // vista win 7 win 8
@@ -504,20 +504,20 @@ namespace ElevatedRISInstaller
                 // Each .url file relaunches the deployment with a mode query that OnActivated
                 // handles; the icon is fetched from CSHico.ico beside the deployment file on the
                 // server.
-                string text2 = text1 + divert + "?mode=LaunchRIS" + "\r\nIconFile=" + divert.Replace("RISClientInstaller.application", "") + "CSHico.ico\r\nIconIndex=0\r\n";
-                File.WriteAllText(destination + "\\LaunchRIS.url", text2);
+                string launchShortcut = shortcutHeader + deploymentUrl + "?mode=LaunchRIS" + "\r\nIconFile=" + deploymentUrl.Replace("RISClientInstaller.application", "") + "CSHico.ico\r\nIconIndex=0\r\n";
+                File.WriteAllText(destination + "\\LaunchRIS.url", launchShortcut);
                 Log.writeToLog("Start Menu Shortcut " + destination + "\\LaunchRIS.url created.", true);
 
 
 
-                string text3 = text1 + divert + "?mode=Uninstall" + "\r\nIconFile=" + divert.Replace("RISClientInstaller.application", "") + "CSHico.ico\r\nIconIndex=0\r\n";
-                File.WriteAllText(destination + "\\Uninstall.url", text3);
+                string uninstallShortcut = shortcutHeader + deploymentUrl + "?mode=Uninstall" + "\r\nIconFile=" + deploymentUrl.Replace("RISClientInstaller.application", "") + "CSHico.ico\r\nIconIndex=0\r\n";
+                File.WriteAllText(destination + "\\Uninstall.url", uninstallShortcut);
                 Log.writeToLog("Start Menu Shortcut " + destination + "\\Uninstall.url created.", true);
 
 
 
-                string text4 = text1 + divert + "?mode=Advanced" + "\r\nIconFile=" + divert.Replace("RISClientInstaller.application", "") + "CSHico.ico\r\nIconIndex=0\r\n";
-                File.WriteAllText(destination + "\\Maintenance.url", text4);
+                string maintenanceShortcut = shortcutHeader + deploymentUrl + "?mode=Advanced" + "\r\nIconFile=" + deploymentUrl.Replace("RISClientInstaller.application", "") + "CSHico.ico\r\nIconIndex=0\r\n";
+                File.WriteAllText(destination + "\\Maintenance.url", maintenanceShortcut);
                 Log.writeToLog("Start Menu Shortcut " + destination + "\\Maintenance.url created.", true);
             }
             catch (Exception exception)
