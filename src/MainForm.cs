@@ -161,9 +161,9 @@ namespace ElevatedRISInstaller
                 // from the activation address, or without one from the update location, leaves the
                 // folder the installer was launched from.
                 string[] segments = Program.UpdateLocation.Segments;
-                string doc = segments[segments.Length - 1];
+                string deploymentFile = segments[segments.Length - 1];
 
-                var tmp = (Program.ActivationUri ?? Program.UpdateLocation).AbsoluteUri.Replace(doc, "");
+                var deploymentFolder = (Program.ActivationUri ?? Program.UpdateLocation).AbsoluteUri.Replace(deploymentFile, "");
                 if (Program.ActivationUri != null && Program.ActivationUri.ToString() != "" && Program.ActivationUri.Query != "")
                 {
                     Arguments = System.Web.HttpUtility.ParseQueryString(Program.ActivationUri.Query);
@@ -171,11 +171,11 @@ namespace ElevatedRISInstaller
                     // With the query also removed,
                     // ".../ris/RISClientInstaller.application?mode=Advanced" becomes ".../ris/",
                     // which keeps the trailing slash the shortcut code relies on.
-                    RISWebLocation = tmp.Replace(Program.ActivationUri.Query, "");
+                    RISWebLocation = deploymentFolder.Replace(Program.ActivationUri.Query, "");
                 }
                 else
                 {
-                    RISWebLocation = tmp;
+                    RISWebLocation = deploymentFolder;
                 }
                 
 
@@ -611,9 +611,9 @@ namespace ElevatedRISInstaller
 
         private void lblPrivacyLink_Click(object sender, EventArgs e)
         {
-            var disclaimTxt = @"Unauthorized use is prohibited. By Use of or Access to this system, users consent to monitoring and review of their use in accordance with the policies and procedures of the owning institution.";
+            var privacyTxt = @"Unauthorized use is prohibited. By Use of or Access to this system, users consent to monitoring and review of their use in accordance with the policies and procedures of the owning institution.";
 
-            MessageBox.Show(disclaimTxt.Replace("\n", System.Environment.NewLine));
+            MessageBox.Show(privacyTxt.Replace("\n", System.Environment.NewLine));
         }
 
         private void btnInstallSM_Click(object sender, EventArgs e)
