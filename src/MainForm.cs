@@ -539,7 +539,7 @@ namespace ElevatedRISInstaller
 
                 lbl_CommercialVersion.Text = versions[1].Replace("var ComVersion = '", "").Replace("';", "");
 
-                // With the example above this gives the parts 5, 1, 0 and 27, and the build label
+                // For "var version = '5.1.0.27';" this gives the parts 5, 1, 0 and 27, and the build label
                 // shows "Build" over "27".
                 string[] buildversion = versions[0].Replace("var version = '", "").Replace("';", "").Split(new string[] { "." }, StringSplitOptions.RemoveEmptyEntries);
 
