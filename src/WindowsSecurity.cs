@@ -73,7 +73,6 @@ namespace ElevatedRISInstaller
                 foreach (IdentityReference groupReference in currentUser.Groups)
                 {
                     string GroupName = groupReference.Translate(typeof(NTAccount)).Value;
-                    string GroupSID = groupReference.Value;
                     // if the user is not elevated, the well-known Admin SID will stil appear in the list
                     if (groupReference.Value == "S-1-5-32-544")
                     {
