@@ -6,14 +6,14 @@ namespace ElevatedRISInstaller.Tools
 {
     static class BasicTools
     {
-        public static string chopProductCode(string choppedProductCode)
+        public static string chopProductCode(string uninstallString)
         {
             // Returns the text from the first '{' up to and including the next '}'; with no '{',
             // or no '}' after it, IndexOf gives -1 and the search for '}' or Substring throws.
-            int startCodeIndex = choppedProductCode.IndexOf('{', 0);
-            int endCodeIndex = choppedProductCode.IndexOf('}', startCodeIndex) ;
+            int startCodeIndex = uninstallString.IndexOf('{', 0);
+            int endCodeIndex = uninstallString.IndexOf('}', startCodeIndex) ;
 
-            return choppedProductCode.Substring(startCodeIndex, (endCodeIndex - startCodeIndex + 1));
+            return uninstallString.Substring(startCodeIndex, (endCodeIndex - startCodeIndex + 1));
         }
 
         /// <summary>
