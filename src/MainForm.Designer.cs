@@ -54,9 +54,9 @@ namespace ElevatedRISInstaller
             this.label1 = new System.Windows.Forms.Label();
             this.flowLayoutPanel4 = new System.Windows.Forms.FlowLayoutPanel();
             this.label2 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblDisclaimerLink = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.label5 = new System.Windows.Forms.Label();
+            this.lblPrivacyLink = new System.Windows.Forms.Label();
             this.flowLayoutPanel3.SuspendLayout();
             this.flowLayoutPanel4.SuspendLayout();
             this.SuspendLayout();
@@ -284,9 +284,9 @@ namespace ElevatedRISInstaller
             this.flowLayoutPanel4.AutoSize = true;
             this.flowLayoutPanel4.BackColor = System.Drawing.Color.Transparent;
             this.flowLayoutPanel4.Controls.Add(this.label2);
-            this.flowLayoutPanel4.Controls.Add(this.label3);
+            this.flowLayoutPanel4.Controls.Add(this.lblDisclaimerLink);
             this.flowLayoutPanel4.Controls.Add(this.label4);
-            this.flowLayoutPanel4.Controls.Add(this.label5);
+            this.flowLayoutPanel4.Controls.Add(this.lblPrivacyLink);
             this.flowLayoutPanel4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.flowLayoutPanel4.Location = new System.Drawing.Point(4, 402);
             this.flowLayoutPanel4.Name = "flowLayoutPanel4";
@@ -307,21 +307,21 @@ namespace ElevatedRISInstaller
             this.label2.TabIndex = 1;
             this.label2.Text = "By using this software you agree to the terms of the";
             // 
-            // label3
+            // lblDisclaimerLink
             // 
-            this.label3.AccessibleName = "UI";
-            this.label3.AutoSize = true;
-            this.label3.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 6F);
-            this.label3.ForeColor = System.Drawing.SystemColors.Highlight;
-            this.label3.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.label3.Location = new System.Drawing.Point(176, 0);
-            this.label3.Margin = new System.Windows.Forms.Padding(0);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(41, 9);
-            this.label3.TabIndex = 2;
-            this.label3.Text = "disclaimer";
-            this.label3.Click += new System.EventHandler(this.lblDisclaimerLink_Click);
+            this.lblDisclaimerLink.AccessibleName = "UI";
+            this.lblDisclaimerLink.AutoSize = true;
+            this.lblDisclaimerLink.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lblDisclaimerLink.Font = new System.Drawing.Font("Microsoft Sans Serif", 6F);
+            this.lblDisclaimerLink.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.lblDisclaimerLink.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.lblDisclaimerLink.Location = new System.Drawing.Point(176, 0);
+            this.lblDisclaimerLink.Margin = new System.Windows.Forms.Padding(0);
+            this.lblDisclaimerLink.Name = "lblDisclaimerLink";
+            this.lblDisclaimerLink.Size = new System.Drawing.Size(41, 9);
+            this.lblDisclaimerLink.TabIndex = 2;
+            this.lblDisclaimerLink.Text = "disclaimer";
+            this.lblDisclaimerLink.Click += new System.EventHandler(this.lblDisclaimerLink_Click);
             // 
             // label4
             // 
@@ -337,21 +337,21 @@ namespace ElevatedRISInstaller
             this.label4.TabIndex = 3;
             this.label4.Text = "and";
             // 
-            // label5
+            // lblPrivacyLink
             // 
-            this.label5.AccessibleName = "UI";
-            this.label5.AutoSize = true;
-            this.label5.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 6F);
-            this.label5.ForeColor = System.Drawing.SystemColors.Highlight;
-            this.label5.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.label5.Location = new System.Drawing.Point(234, 0);
-            this.label5.Margin = new System.Windows.Forms.Padding(0);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(54, 9);
-            this.label5.TabIndex = 4;
-            this.label5.Text = "privacy notice.";
-            this.label5.Click += new System.EventHandler(this.lblPrivacyLink_Click);
+            this.lblPrivacyLink.AccessibleName = "UI";
+            this.lblPrivacyLink.AutoSize = true;
+            this.lblPrivacyLink.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lblPrivacyLink.Font = new System.Drawing.Font("Microsoft Sans Serif", 6F);
+            this.lblPrivacyLink.ForeColor = System.Drawing.SystemColors.Highlight;
+            this.lblPrivacyLink.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.lblPrivacyLink.Location = new System.Drawing.Point(234, 0);
+            this.lblPrivacyLink.Margin = new System.Windows.Forms.Padding(0);
+            this.lblPrivacyLink.Name = "lblPrivacyLink";
+            this.lblPrivacyLink.Size = new System.Drawing.Size(54, 9);
+            this.lblPrivacyLink.TabIndex = 4;
+            this.lblPrivacyLink.Text = "privacy notice.";
+            this.lblPrivacyLink.Click += new System.EventHandler(this.lblPrivacyLink_Click);
             // 
             // MainForm
             // 
@@ -420,8 +420,8 @@ namespace ElevatedRISInstaller
         public System.Windows.Forms.Label label1;
         public System.Windows.Forms.FlowLayoutPanel flowLayoutPanel4;
         public System.Windows.Forms.Label label2;
-        public System.Windows.Forms.Label label3;
+        public System.Windows.Forms.Label lblDisclaimerLink;
         public System.Windows.Forms.Label label4;
-        public System.Windows.Forms.Label label5;
+        public System.Windows.Forms.Label lblPrivacyLink;
     }
 }
